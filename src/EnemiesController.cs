@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class EnemiesController : MonoBehaviour
+{
+    public bool playerDead;
+}

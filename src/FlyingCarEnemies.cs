@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class FlyingCarEnemies : MonoBehaviour
+{
+    public bool playerDead;
+}
