@@ -20,6 +20,11 @@ public abstract class SceneTest
         get { return output.ToString(); }
     }
 
+    protected int Times(string text)
+    {
+        return output.ToString().Split(text).Length - 1;
+    }
+
     protected void Load(string scene, params (string key, int value)[] prefs)
     {
         PlayerPrefs.DeleteAll();
