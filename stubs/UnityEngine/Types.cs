@@ -152,11 +152,8 @@ namespace UnityEngine
 
     public class Animator : Behaviour
     {
-        readonly Dictionary<string, bool> bools = new Dictionary<string, bool>();
-
         public void SetBool(string name, bool value)
         {
-            bools[name] = value;
             Debug.Log(gameObject.name + " animator: " + name + " = " + value);
         }
     }
