@@ -25,7 +25,7 @@ public static class Program
         string line;
         while (!Host.quit && (line = Console.ReadLine()) != null)
         {
-            Command(line);
+            Host.Safe(() => Command(line));
             PrintChanges();
         }
     }
