@@ -61,7 +61,7 @@ public static class Program
 
     static bool Call(string name, string argument)
     {
-        foreach (Component component in Host.objects.Where(o => o.activeInHierarchy).SelectMany(o => o.components).ToList())
+        foreach (Component component in UnityEngine.Object.FindObjectsOfType<Component>())
         {
             MethodInfo method = component.GetType().GetMethods().FirstOrDefault(m => m.Name == name && m.DeclaringType.Namespace == null);
             if (method != null)
@@ -106,7 +106,7 @@ public static class Program
         seen = now;
     }
 
-    // What a Text or an Image shows; a disabled one shows nothing.
+    // What a Text or an Image shows; a disabled one shows "(off)".
     static string Value(GameObject shown)
     {
         Text text = shown.GetComponent<Text>();
