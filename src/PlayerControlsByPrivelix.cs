@@ -100,7 +100,7 @@ public class PlayerControlsByPrivelix : MonoBehaviour
 
 
         RobotPlayer.transform.position = new Vector3(CurrentPlayer.transform.position.x, CurrentPlayer.transform.position.y + 5, CurrentPlayer.transform.position.z);
-        RobotPlayer.transform.rotation = new Quaternion(0, transform.rotation.y, 0, 0);
+        RobotPlayer.transform.rotation = Quaternion.Euler(0, CurrentPlayer.transform.rotation.eulerAngles.y, 0);
 
         robot = true;
         fCar = false;

@@ -69,7 +69,8 @@ public class PlayerHealth : MonoBehaviour
                 en[i].playerDead = true;
                 print("ground enemies");
             }
-            FindObjectOfType<FlyingCarEnemies>().playerDead = true;
+            FlyingCarEnemies flyingCarEnemy = FindObjectOfType<FlyingCarEnemies>();
+            if (flyingCarEnemy) flyingCarEnemy.playerDead = true;
 
 
             FlyingCarEnemies[] enF = FindObjectsOfType<FlyingCarEnemies>();

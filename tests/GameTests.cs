@@ -15,6 +15,7 @@ public class GameTests : SceneTest
         Assert.Contains("Robot animator: car = True", Printed);
         Program.Command("CarAnimation");
         Program.Command("wait 1");
+        vehicle.transform.rotation = Quaternion.Euler(30, 90, 0);
         Assert.False(robot.activeSelf);
         Assert.Equal(new[] { false, false, true, false, false }, controls.flyingCarModel.Select(m => m.activeSelf));
         Assert.Equal(new Vector3(0, 1, 0), vehicle.transform.position);
@@ -30,6 +31,8 @@ public class GameTests : SceneTest
         Assert.True(robot.activeSelf && robot.transform.GetChild(2).gameObject.activeSelf && robot.GetComponent<CapsuleCollider>().enabled);
         Assert.False(Shown("FlyingCarControls"));
         Assert.Equal(6f, robot.transform.position.y, 1);
+        Assert.Equal(0.7071f, robot.transform.rotation.y, 3);
+        Assert.Equal(0.7071f, robot.transform.rotation.w, 3);
         Assert.Equal(0, PlayerPrefs.GetInt("player"));
         Program.Command("wait 2");
         Assert.Equal(0f, robot.transform.position.y);
@@ -63,6 +66,15 @@ public class GameTests : SceneTest
         Assert.False(Shown("GameOverPanel"));
         Program.Command("wait 2");
         Assert.True(Shown("GameOverPanel"));
+    }
+
+    [Fact]
+    public void DeathWithNoFlyingEnemyStillEndsTheRun()
+    {
+        Load("Game");
+        GameObject.Find("FlyingEnemy").SetActive(false);
+        Program.Command("ApplyDamagePlayer 100");
+        Assert.True(Shown("DeadPlayer(Clone)"));
     }
 
     [Fact]

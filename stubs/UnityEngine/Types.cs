@@ -37,6 +37,22 @@ namespace UnityEngine
             this.z = z;
             this.w = w;
         }
+
+        // Turned about z, then x, then y, in degrees, as the engine's angles are.
+        public static Quaternion Euler(float x, float y, float z)
+        {
+            double h = Math.PI / 360, cx = Math.Cos(x * h), sx = Math.Sin(x * h), cy = Math.Cos(y * h), sy = Math.Sin(y * h), cz = Math.Cos(z * h), sz = Math.Sin(z * h);
+            return new Quaternion((float)(cy * sx * cz + sy * cx * sz), (float)(sy * cx * cz - cy * sx * sz), (float)(cy * cx * sz - sy * sx * cz), (float)(cy * cx * cz + sy * sx * sz));
+        }
+
+        public Vector3 eulerAngles
+        {
+            get
+            {
+                double d = 180 / Math.PI;
+                return new Vector3((float)(Math.Asin(Math.Clamp(2 * (w * x - y * z), -1, 1)) * d), (float)(Math.Atan2(2 * (x * z + w * y), 1 - 2 * (x * x + y * y)) * d), (float)(Math.Atan2(2 * (x * y + w * z), 1 - 2 * (x * x + z * z)) * d));
+            }
+        }
     }
 
     public static class Time
