@@ -11,10 +11,9 @@ public class PlayerDead : FlightOnDead
     public override void OnDead(GameObject killer)
     {
         // Both lookups must find an object in the scene, or the calls below throw.
-        GameManager gm = (GameManager)FindObjectOfType(typeof(GameManager));
+        GameManager gm = FindObjectOfType<GameManager>();
 
-        PlayerControlsByPrivelix pControl;
-        pControl = FindObjectOfType<PlayerControlsByPrivelix>();
+        PlayerControlsByPrivelix pControl = FindObjectOfType<PlayerControlsByPrivelix>();
         pControl.fCar = false;
         pControl.robot = false;
         gm.GameOver();

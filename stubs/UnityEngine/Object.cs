@@ -1,6 +1,5 @@
 // Stand-in for the Unity engine, which is not on these machines: its objects, components and
 // scripts, with only the members that the game's scripts and the host call. Host.cs runs frames.
-using System;
 using System.Collections.Generic;
 using System.Linq;
 
@@ -24,11 +23,6 @@ namespace UnityEngine
         public static T FindObjectOfType<T>() where T : Object
         {
             return Active().OfType<T>().FirstOrDefault();
-        }
-
-        public static Object FindObjectOfType(Type type)
-        {
-            return Active().FirstOrDefault(type.IsInstanceOfType);
         }
 
         public static T[] FindObjectsOfType<T>() where T : Object
