@@ -15,13 +15,13 @@ public class PlayerHealth : MonoBehaviour
     public GameObject[] OrignalPlayer;
     public GameObject Onfire;
 
-    PlayerHealthManager healthManger;
+    PlayerHealthManager healthManager;
 
     void Start()
     {
         playerControls = FindObjectOfType<PlayerControlsByPrivelix>();
 
-        healthManger = FindObjectOfType<PlayerHealthManager>();
+        healthManager = FindObjectOfType<PlayerHealthManager>();
     }
 
     void Update()
@@ -35,19 +35,19 @@ public class PlayerHealth : MonoBehaviour
     {
 
         // Once health is negative, further damage is ignored.
-        if (healthManger.Health < 0)
+        if (healthManager.Health < 0)
         {
             return;
         }
 
         print(damage);
-        healthManger.Health = healthManger.Health - damage;
+        healthManager.Health = healthManager.Health - damage;
 
-        HP = healthManger.Health;
+        HP = healthManager.Health;
         // The bar assumes a maximum of 100, so a health of 35 fills it to 0.35.
         healthbar.fillAmount = HP / 100;
 
-        if (healthManger.Health < 20)
+        if (healthManager.Health < 20)
         {
             Onfire.SetActive(true);
         }
@@ -55,7 +55,7 @@ public class PlayerHealth : MonoBehaviour
         {
             Onfire.SetActive(false);
         }
-        if (healthManger.Health <= 0)
+        if (healthManager.Health <= 0)
         {
 
 
@@ -63,27 +63,27 @@ public class PlayerHealth : MonoBehaviour
             playerControls.fCar = false;
             playerControls.robot = false;
 
-            EnemiesController[] en = FindObjectsOfType<EnemiesController>();
-            for (int i = 0; i < en.Length; i++)
+            EnemiesController[] groundEnemies = FindObjectsOfType<EnemiesController>();
+            for (int i = 0; i < groundEnemies.Length; i++)
             {
-                en[i].playerDead = true;
+                groundEnemies[i].playerDead = true;
                 print("ground enemies");
             }
             FlyingCarEnemies flyingCarEnemy = FindObjectOfType<FlyingCarEnemies>();
             if (flyingCarEnemy) flyingCarEnemy.playerDead = true;
 
 
-            FlyingCarEnemies[] enF = FindObjectsOfType<FlyingCarEnemies>();
-            for (int i = 0; i < enF.Length; i++)
+            FlyingCarEnemies[] flyingEnemies = FindObjectsOfType<FlyingCarEnemies>();
+            for (int i = 0; i < flyingEnemies.Length; i++)
             {
-                enF[i].playerDead = true;
+                flyingEnemies[i].playerDead = true;
                 print("flying enemies");
             }
             // The controls are disabled and the corpse is spawned at this pose before game over is
             // requested. This object is hidden last.
             playerControls.gameObject.SetActive(false);
 
-            GameObject deadPlayer = Instantiate(DeadPlayer, transform.position, transform.rotation) as GameObject;
+            Instantiate(DeadPlayer, transform.position, transform.rotation);
             gamePlayController.WaitForGameOver();
             gameObject.SetActive(false);
 
