@@ -27,7 +27,7 @@ public class MainMenuUIHandler : MonoBehaviour
     int videoCounter;
     public GameObject watchButton, LockImage, practiceModeButton;
 
-    bool yes = true;
+    bool panelShown = true;
 
     // Use this for initialization
     void Start()
@@ -73,16 +73,16 @@ public class MainMenuUIHandler : MonoBehaviour
         if (Input.GetKeyDown(KeyCode.Escape))
         {
 
-            // yes flips on every Escape press and becomes the panel's active state. RateUsBack and
-            // QuietPanelNo flip it too when they close a panel.
-            yes = !yes;
+            // panelShown flips on every Escape press and becomes the panel's active state.
+            // RateUsBack and QuietPanelNo flip it too when they close a panel.
+            panelShown = !panelShown;
 
             // Escape opens the rate-us panel until RateUs or RateUsBack stores RateUs = 1. After
             // that it opens the quit panel.
             if (PlayerPrefs.GetInt("RateUs") != 1)
-                RateUsPanel.SetActive(yes);
+                RateUsPanel.SetActive(panelShown);
             else
-                QuitPanel.SetActive(yes);
+                QuitPanel.SetActive(panelShown);
         }
     }
 
@@ -225,7 +225,7 @@ public class MainMenuUIHandler : MonoBehaviour
         PlayerPrefs.SetInt("RateUs", 1);
 
         RateUsPanel.SetActive(false);
-        yes = !yes;
+        panelShown = !panelShown;
     }
 
     public void RateUsNO()
@@ -251,7 +251,7 @@ public class MainMenuUIHandler : MonoBehaviour
     public void QuietPanelNo()
     {
 
-        yes = !yes;
+        panelShown = !panelShown;
         QuitPanel.SetActive(false);
     }
 
