@@ -69,8 +69,6 @@ public class PlayerHealth : MonoBehaviour
                 groundEnemies[i].playerDead = true;
                 print("ground enemies");
             }
-            FlyingCarEnemies flyingCarEnemy = FindObjectOfType<FlyingCarEnemies>();
-            if (flyingCarEnemy) flyingCarEnemy.playerDead = true;
 
 
             FlyingCarEnemies[] flyingEnemies = FindObjectsOfType<FlyingCarEnemies>();
